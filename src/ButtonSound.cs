@@ -39,12 +39,19 @@ public class ButtonSound : MonoBehaviour
         // The list is captured only here; sources created later are not affected by allSounds.
         allAudioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 
-        SoundOn.SetActive(true);
-        SoundOff.SetActive(false);
-        allSounds(false);
-        SoundOn.SetActive(false);
-        SoundOff.SetActive(true);
-        allSounds(true);
+        // The saved volume picks the half: on when above 0, else off.
+        if (Singleton<GameManager>.Instance.soundVolume > 0)
+        {
+            SoundOn.SetActive(true);
+            SoundOff.SetActive(false);
+            allSounds(false);
+        }
+        else
+        {
+            SoundOn.SetActive(false);
+            SoundOff.SetActive(true);
+            allSounds(true);
+        }
     }
 
     void allSounds(bool state)

@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 public static class Scenes
 {
     public const float Frame = 0.02f;
-    static GameObject windowMainMenu, windowPreClose, canvas;
+    static GameObject windowMainMenu, windowPreClose, canvas, sparks;
     static GameObject[] vehicles, displayVehicles;
 
     static GameObject Make(string name, GameObject parent = null)
@@ -48,6 +48,9 @@ public static class Scenes
         Make("ButtonYes", windowPreClose).AddComponent<ButtonCloseGame>();
         Make("ButtonNo", windowPreClose).AddComponent<ButtonNext>().parentWindow = windowPreClose;
         Make("ButtonRate", windowPreClose).AddComponent<ButtonRateMe>();
+
+        sparks = Engine.Prefab("Sparks");
+        sparks.AddComponent<ParticleSystem>().duration = 2;
 
         canvas = Engine.Prefab("RCCCanvas");
         Make("DistanceTravelledText", canvas).AddComponent<Text>();
@@ -163,10 +166,13 @@ public static class Scenes
                 Settle();
                 break;
             case "click":
-                GameObject target = GameObject.Find(words[1]);
-                if (!target) throw new ArgumentException("no active object " + words[1]);
-                target.SendMessage(words.Length > 2 ? words[2] : "OnClick");
+                Target(words[1]).SendMessage(words.Length > 2 ? words[2] : "OnClick");
                 Settle();
+                break;
+            case "effect":
+                // No script plays an effect: this plays the two-second sparks on the object.
+                GameObject target = Target(words[1]);
+                Console.WriteLine("Sparks for " + EffectManager.PlayEffect(sparks, target) + " s, playing: " + EffectManager.IsEffectPlaying(sparks, target));
                 break;
             case "drive":
                 // The car physics' part: the player's vehicle moves forward frame by frame.
@@ -188,9 +194,16 @@ public static class Scenes
                 Gizmos.drawn.ForEach(line => Console.WriteLine("Gizmos: " + line));
                 break;
             default:
-                Console.WriteLine("commands: key NAME | click OBJECT [METHOD] | drive UNITS SECONDS | wait SECONDS | show");
+                Console.WriteLine("commands: key NAME | click OBJECT [METHOD] | drive UNITS SECONDS | wait SECONDS | effect OBJECT | show");
                 break;
         }
+    }
+
+    static GameObject Target(string name)
+    {
+        GameObject target = GameObject.Find(name);
+        if (!target) throw new ArgumentException("no active object " + name);
+        return target;
     }
 
     static void Show(Transform t, string indent)

@@ -127,6 +127,7 @@ public class JobTests
     [Fact]
     public void MuteAndUnmuteReachEveryAudioSourceAndAreSaved()
     {
+        Assert.False(Find("Music").GetComponent<AudioSource>().mute);
         Run("click ButtonSound Mute");
         Assert.True(Find("Music").GetComponent<AudioSource>().mute);
         Assert.NotNull(Find("SoundOff"));

@@ -71,7 +71,7 @@ namespace UnityEngine
         static void Call(string message, bool start = false)
         {
             foreach (MonoBehaviour b in Behaviours())
-                if (!b.destroyed && b.enabled && b.awoken && b.gameObject.activeInHierarchy && b.started != start)
+                if (!b.destroyed && b.awoken && b.gameObject.activeInHierarchy && b.started != start)
                 {
                     b.started = true;
                     b.Send(message);

@@ -138,13 +138,7 @@ public static class Scenes
     }
 
     // A load ends its frame; the next frames start the scene and what it spawns.
-    static void Settle()
-    {
-        for (int i = 0; i < 3; i++)
-        {
-            Engine.Step(Frame);
-        }
-    }
+    static void Settle() => Frames(3 * Frame);
 
     static void Frames(float seconds, Action beforeEach = null)
     {

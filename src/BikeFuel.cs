@@ -46,7 +46,8 @@ public class BikeFuel : MonoBehaviour
         if (findKilometerText == null)
         {
             findKilometerText = GameObject.Find("DistanceTravelledText");
-            kilometersText = findKilometerText.GetComponent<Text>();
+            if (findKilometerText)
+                kilometersText = findKilometerText.GetComponent<Text>();
         }
 
         

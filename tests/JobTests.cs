@@ -57,6 +57,17 @@ public class JobTests
     }
 
     [Fact]
+    public void DrivingWithoutTheDistanceTextStillCountsAndUnlocks()
+    {
+        PlayerInfo.kilometers = 9.95f;
+        Run("click ButtonTapHere");
+        UnityEngine.Object.DestroyImmediate(Find("DistanceTravelledText"));
+        Run("drive 100 1");
+        Assert.Equal(10.05f, PlayerInfo.kilometers, 2);
+        Assert.Equal(1, PlayerInfo.unlockedVehicles);
+    }
+
+    [Fact]
     public void UnlocksFollowTheHighestThresholdReached()
     {
         PlayerInfo.kilometers = 5;

@@ -8,7 +8,7 @@ public class ButtonBack : MonoBehaviour
     void OnClick()
     {
         // Opens the previous window before destroying this one; the new instance is not kept.
-        GameObject go = Instantiate(backWindow) as GameObject;
+        Instantiate(backWindow);
         Destroy(parentWindow);
     }
     void Update()

@@ -19,7 +19,7 @@ public class ButtonNext : MonoBehaviour
         }
         else
         {
-            GameObject go = Instantiate(nextWindow) as GameObject;
+            Instantiate(nextWindow);
             Destroy(parentWindow);
         }
 

@@ -22,8 +22,7 @@ public static class EffectManager
 
         // time overrides the lifetime and loop skips destruction; returns the system duration, or
         // 0 without a ParticleSystem.
-        float t = SetAndPlay(currentEffectGO, time, loop);
-        return t;
+        return SetAndPlay(currentEffectGO, time, loop);
     }
 
     public static float PlayUnparentedEffect(GameObject effectPrefab, GameObject target)

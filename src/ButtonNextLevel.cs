@@ -8,7 +8,7 @@ public class ButtonNextLevel : MonoBehaviour
     void OnClick()
     {
         // Check game complete
-        if (Singleton<GameManager>.Instance.currentLevelIndex < 20)
+        if (Singleton<GameManager>.Instance.currentLevelIndex < Constants.LEVEL_COUNT)
         {
             Singleton<GameManager>.Instance.LoadLevel(Singleton<GameManager>.Instance.currentLevelIndex);
         }

@@ -68,7 +68,7 @@ public class GameManager : Singleton<GameManager>
     public void LoadLevel(int index)
     {
         currentLevelIndex = index;
-        Application.LoadLevel(Constants.LEVE_SUFFIX + index);
+        Application.LoadLevel(Constants.LEVEL_PREFIX + index);
     }
 
     public void BackToMenu()

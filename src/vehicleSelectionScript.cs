@@ -102,18 +102,18 @@ public class vehicleSelectionScript : MonoBehaviour {
 
     }
 
-    IEnumerator showInterstitial(float b)
+    IEnumerator showInterstitial(float delay)
     {
-        yield return new WaitForSeconds(b);
+        yield return new WaitForSeconds(delay);
         gm.interStitialCheck = true;
         gm.showInterstitial();
 
     }
-    IEnumerator waitForRefuel(float a)
+    IEnumerator waitForRefuel(float seconds)
     {
         bikeFuelContinuButton.SetActive(false);
         bikeFuelText.SetActive(true);
-        yield return new WaitForSeconds(a);
+        yield return new WaitForSeconds(seconds);
         bikeFuelText.SetActive(false);
         bikeFuelContinuButton.SetActive(true);
 

@@ -8,9 +8,9 @@ using Xunit;
 
 // Each test starts the game as the example does, on a fresh world and fresh saved progress, and
 // plays it with the example's commands.
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
         Engine.Reset();
